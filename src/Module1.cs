@@ -35,11 +35,12 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
 
+	// void* rather than delegate*<void>*: Mono's JIT aborts on fields of pointer-to-function-pointer type.
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+	internal static unsafe void* __onexitbegin_app_domain;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* __onexitend_app_domain;
+	internal static unsafe void* __onexitend_app_domain;
 
 	[FixedAddressValueType]
 	internal static unsafe void* lockHandle;
@@ -47,6 +48,7 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal static int lockRefCount;
 
+#if NATIVE_IMPORTS
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[STAThread]
@@ -1045,6 +1047,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe int fopen_s(_iobuf** p0, sbyte* p1, sbyte* p2);
+#endif
 
 	/// <summary>
 	/// Returns false only when a loader-lock reason has been recorded and it is neither 0 nor 1.
