@@ -31,7 +31,7 @@ internal partial class Module1
 	// Dialog units to pixels.
 	private const float DialogUnitScale = 1.75f;
 
-	private static unsafe CWinApp* currentWinApp;
+	internal static unsafe CWinApp* currentWinApp;
 
 	private static unsafe AFX_MSGMAP* dialogMessageMap;
 
@@ -52,14 +52,26 @@ internal partial class Module1
 
 		public readonly Dictionary<Control, IntPtr> ItemWindows = new Dictionary<Control, IntPtr>();
 
-		protected override void OnFormClosed(FormClosedEventArgs e)
+		// The window's timers die with it: when it closes, and when a modeless one is destroyed.
+		private void KillTimers()
 		{
 			foreach (Timer timer in Timers.Values)
 			{
 				timer.Dispose();
 			}
 			Timers.Clear();
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			KillTimers();
 			base.OnFormClosed(e);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			KillTimers();
+			base.Dispose(disposing);
 		}
 	}
 
