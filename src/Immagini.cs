@@ -209,7 +209,7 @@ internal partial class Module1
 		uint colonne = colonne_database_image;
 		double riga_q = righe / 2;
 		double colonna_q = colonne / 2;
-		double* candidata = (double*)Marshal.AllocHGlobal((IntPtr)((uint)(raggio_della_area * 20.0) * sizeof(double) + 1)).ToPointer();
+		double* candidata = (double*)Marshal.AllocHGlobal((IntPtr)((uint)(raggio_della_area * 20.0) * sizeof(double))).ToPointer();
 		matrice_grayscale_8bpp_rototraslata = (byte*)Riallocazione(matrice_grayscale_8bpp_rototraslata, righe * colonne + colonne);
 		for (uint i = righe * colonne; i < righe * colonne + colonne; i++)
 		{

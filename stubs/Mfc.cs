@@ -381,16 +381,16 @@ internal partial class Module1
 		return 0;
 	}
 
-	private static unsafe Control DialogItem(CDataExchange* pDX, int id, out DialogWindow form)
+	private static Control DialogItem(DialogWindow form, int id)
 	{
-		form = DialogWindowOf(*(CWnd**)((byte*)pDX + 8));
 		return form?.Items.FirstOrDefault(c => c.Name == id.ToString());
 	}
 
 	/// <summary>Radio group from id up to the next WS_GROUP control: the checked index, -1 if none.</summary>
 	public static unsafe void DDX_Radio(CDataExchange* p0, int p1, int* p2)
 	{
-		Control first = DialogItem(p0, p1, out DialogWindow form);
+		DialogWindow form = DialogWindowOf(*(CWnd**)((byte*)p0 + 8));
+		Control first = DialogItem(form, p1);
 		if (first == null)
 		{
 			return;
@@ -410,7 +410,7 @@ internal partial class Module1
 
 	public static unsafe void DDX_CBString(CDataExchange* p0, int p1, y* p2)
 	{
-		Control combo = DialogItem(p0, p1, out DialogWindow _);
+		Control combo = DialogItem(DialogWindowOf(*(CWnd**)((byte*)p0 + 8)), p1);
 		if (combo == null)
 		{
 			return;
@@ -428,7 +428,7 @@ internal partial class Module1
 	public static unsafe CWnd* GetDlgItem(CWnd* p0, int p1)
 	{
 		DialogWindow form = DialogWindowOf(p0);
-		Control control = form?.Items.FirstOrDefault(c => c.Name == p1.ToString());
+		Control control = DialogItem(form, p1);
 		if (control == null)
 		{
 			return null;

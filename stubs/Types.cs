@@ -111,9 +111,7 @@ namespace Gdiplus
 	internal enum Status
 	{
 		Ok = 0,
-		GenericError = 1,
 		InvalidParameter = 2,
-		Win32Error = 7,
 		FileNotFound = 10,
 		UnknownImageFormat = 13
 	}
