@@ -70,6 +70,17 @@ internal partial class Module1
 		return Marshal.AllocHGlobal((IntPtr)byte_richiesti).ToPointer();
 	}
 
+	/// <summary>An 8 bpp plane of rows × columns with one spare row of zeros, replacing the old one.</summary>
+	private static unsafe byte* Allocazione_Piano_8bpp(byte* vecchio, uint righe, uint colonne)
+	{
+		byte* piano = (byte*)Riallocazione(vecchio, righe * colonne + colonne);
+		for (uint i = righe * colonne; i < righe * colonne + colonne; i++)
+		{
+			piano[i] = 0;
+		}
+		return piano;
+	}
+
 	/// <summary>Loads an image file as packed 24 bpp (B, G, R); 1 on success, else 0 and nothing changes.</summary>
 	internal unsafe static uint Caricamento_Immagine_24bpp(string percorso, ref byte* matrice_rgb_24bpp, ref uint righe, ref uint colonne)
 	{
@@ -135,14 +146,10 @@ internal partial class Module1
 			break;
 		}
 		Marshal.FreeHGlobal((IntPtr)piani);
-		byte* grigio = (byte*)Riallocazione(matrice_grayscale_8bpp, num + colonne);
+		byte* grigio = Allocazione_Piano_8bpp(matrice_grayscale_8bpp, righe, colonne);
 		for (uint i = 0u; i < num; i++)
 		{
 			grigio[i] = matrice_grayscale_24bpp[i * 3];
-		}
-		for (uint i = num; i < num + colonne; i++)
-		{
-			grigio[i] = 0;
 		}
 		matrice_grayscale_8bpp = grigio;
 	}
@@ -210,11 +217,7 @@ internal partial class Module1
 		double riga_q = righe / 2;
 		double colonna_q = colonne / 2;
 		double* candidata = (double*)Marshal.AllocHGlobal((IntPtr)((uint)(raggio_della_area * 20.0) * sizeof(double))).ToPointer();
-		matrice_grayscale_8bpp_rototraslata = (byte*)Riallocazione(matrice_grayscale_8bpp_rototraslata, righe * colonne + colonne);
-		for (uint i = righe * colonne; i < righe * colonne + colonne; i++)
-		{
-			matrice_grayscale_8bpp_rototraslata[i] = 0;
-		}
+		matrice_grayscale_8bpp_rototraslata = Allocazione_Piano_8bpp(matrice_grayscale_8bpp_rototraslata, righe, colonne);
 		for (uint riga = 0u; riga < righe && corrispondenza_puntuale == 0; riga++)
 		{
 			for (uint colonna = 0u; colonna < colonne; colonna++)
