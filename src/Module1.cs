@@ -1802,8 +1802,8 @@ internal partial class Module1
 	/// given centre and shifted by the given row and column offsets. Each destination pixel maps
 	/// back to a source position, which is read with bilinear interpolation and rounded to the
 	/// nearest integer. Positions outside the source become 0 (black). Both buffers are rows ×
-	/// columns bytes and must not overlap. At least one row and one column are required, because
-	/// the loop bounds are count − 1 as unsigned values.
+	/// columns bytes and must not overlap. At least two rows and two columns are required, because
+	/// the loop bounds are count − 1 as unsigned values and each value blends a 2 × 2 block.
 	/// </summary>
 	internal unsafe static void Rototraslazione_Matrice_Grayscale_8bpp(byte* matrice_grayscale_da_rototraslare, byte* matrice_grayscale_rototraslata, uint righe_delle_matrici, uint colonne_delle_matrici, double traslazione_in_righe, double traslazione_in_colonne, double riga_del_centro_di_rotazione, double colonna_del_centro_di_rotazione, double angolo_di_rotazione)
 	{
@@ -1827,16 +1827,16 @@ internal partial class Module1
 				double num12 = (double)num8 - colonna_del_centro_di_rotazione;
 				double num13 = num10 - num4 * num12 + riga_del_centro_di_rotazione - traslazione_in_righe;
 				double num14 = num3 * num12 + num11 + colonna_del_centro_di_rotazione - traslazione_in_colonne;
-				// A position exactly on the last row or column passes this test, but its +1
-				// neighbour is then read one pixel past that edge.
 				if (num13 < 0.0 || num13 > (double)(righe_delle_matrici - 1) || num14 < 0.0 || num14 > (double)(colonne_delle_matrici - 1))
 				{
 					ptr[num8] = 0;
 				}
 				else
 				{
-					uint num17 = (uint)Math.Floor(num13);
-					uint num18 = (uint)Math.Floor(num14);
+					// A position exactly on the last row or column blends from the block that ends
+					// there, with all its weight on that edge, so no +1 neighbour lies past it.
+					uint num17 = Math.Min((uint)Math.Floor(num13), righe_delle_matrici - 2);
+					uint num18 = Math.Min((uint)Math.Floor(num14), colonne_delle_matrici - 2);
 					uint num19 = num17 + 1;
 					uint num20 = num18 + 1;
 					double num7 = num14 - (double)num18;

@@ -74,6 +74,31 @@ public unsafe class ProvaRegole
 		Assert.Equal(200, destinazione[2 * 5 + 2]);
 		Assert.Equal(9, destinazione[1 * 5 + 0]);
 		Assert.Equal(0, destinazione[0]);
+		// No turn and no shift copies the image, the last row and column too, reading nothing past
+		// the source, which here ends where a page that cannot be read begins.
+		byte* ultima = FineDiPaginaLeggibile() - 5 * 5;
+		for (int i = 0; i < 25; i++)
+		{
+			ultima[i] = (byte)(i * 7);
+		}
+		Module1.Rototraslazione_Matrice_Grayscale_8bpp(ultima, destinazione, 5u, 5u, 0.0, 0.0, 2.0, 2.0, 0.0);
+		Assert.Equal(Copia(ultima, 25), Copia(destinazione, 25));
+	}
+
+	[DllImport("libc")]
+	private static extern IntPtr mmap(IntPtr indirizzo, IntPtr lunghezza, int protezione, int opzioni, int descrittore, IntPtr scostamento);
+
+	[DllImport("libc")]
+	private static extern int mprotect(IntPtr indirizzo, IntPtr lunghezza, int protezione);
+
+	/// <summary>The end of a readable page followed by one that cannot be read (PROT_NONE).</summary>
+	private static byte* FineDiPaginaLeggibile()
+	{
+		int pagina = Environment.SystemPageSize;
+		// PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS.
+		IntPtr memoria = mmap(IntPtr.Zero, (IntPtr)(2 * pagina), 3, 0x22, -1, IntPtr.Zero);
+		Assert.Equal(0, mprotect(memoria + pagina, (IntPtr)pagina, 0));
+		return (byte*)memoria + pagina;
 	}
 
 	private static byte[] Copia(byte* immagine, int lunghezza)
