@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using b;
+using CrtImplementationDetails;
 using ATL;
 
 [StructLayout(LayoutKind.Sequential, Size = 200)]
@@ -106,18 +106,18 @@ internal partial class Module1
 		*(int*)((byte*)t + 120) = 3;
 		fixed (char* quattro = "4", dieci = "10")
 		{
-			ConstructString((y*)((byte*)t + 124), quattro);
-			ConstructString((y*)((byte*)t + 128), dieci);
-			ConstructString((y*)((byte*)t + 132), dieci);
+			ConstructString((CStringT*)((byte*)t + 124), quattro);
+			ConstructString((CStringT*)((byte*)t + 128), dieci);
+			ConstructString((CStringT*)((byte*)t + 132), dieci);
 		}
 		return t;
 	}
 
 	internal static unsafe void DestroyGrainbowDlg(CGrainbowDlg* t)
 	{
-		DestroyString((y*)((byte*)t + 132));
-		DestroyString((y*)((byte*)t + 128));
-		DestroyString((y*)((byte*)t + 124));
+		DestroyString((CStringT*)((byte*)t + 132));
+		DestroyString((CStringT*)((byte*)t + 128));
+		DestroyString((CStringT*)((byte*)t + 124));
 		DestroyDialog((CDialog*)t);
 	}
 
@@ -144,11 +144,11 @@ internal partial class Module1
 		HMENU__* pSysMenu = GetSystemMenu(*(HWND__**)((byte*)t + 32), 0);
 		if (pSysMenu != null)
 		{
-			y strAboutMenu;
+			CStringT strAboutMenu;
 			ConstructString(&strAboutMenu);
 			LoadStringResource(&strAboutMenu, 101u);
 			AppendMenuW(pSysMenu, 0x800u, 0u, null);
-			AppendMenuW(pSysMenu, 0u, 0x10u, GetStringChars((x*)&strAboutMenu));
+			AppendMenuW(pSysMenu, 0u, 0x10u, GetStringChars((CSimpleStringT*)&strAboutMenu));
 			DestroyString(&strAboutMenu);
 		}
 		GrainbowDlgOnStop(t);

@@ -290,7 +290,7 @@ internal partial class Module1
 
 	private static unsafe string Testo_Parametro(CWnd* t, int offset)
 	{
-		return new string(GetStringChars((x*)((byte*)t + offset)));
+		return new string(GetStringChars((CSimpleStringT*)((byte*)t + offset)));
 	}
 
 	/// <summary>

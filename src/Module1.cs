@@ -5,7 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
-using b;
+using CrtImplementationDetails;
 using ATL;
 using Gdiplus;
 
@@ -340,7 +340,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void DestroyString(y* p0);
+	public static extern unsafe void DestroyString(CStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
@@ -401,22 +401,22 @@ internal partial class Module1
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static extern unsafe bool IsStringEmpty(x* p0);
+	public static extern unsafe bool IsStringEmpty(CSimpleStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe y* ConstructString(y* p0, sbyte* p1, IAtlStringMgr* p2);
+	public static extern unsafe CStringT* ConstructString(CStringT* p0, sbyte* p1, IAtlStringMgr* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
-	public static extern unsafe IAtlStringMgr* GetStringManager(y* p0);
+	public static extern unsafe IAtlStringMgr* GetStringManager(CStringT* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
-	public static extern unsafe int CheckImplicitLoad(y* p0, char* p1);
+	public static extern unsafe int CheckImplicitLoad(CStringT* p0, char* p1);
 
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
@@ -811,7 +811,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe y* AssignString(y* p0, sbyte* p1);
+	public static extern unsafe CStringT* AssignString(CStringT* p0, sbyte* p1);
 
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -841,7 +841,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
-	public static extern unsafe char* GetStringChars(x* p0);
+	public static extern unsafe char* GetStringChars(CSimpleStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -851,7 +851,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe y* ConstructString(y* p0);
+	public static extern unsafe CStringT* ConstructString(CStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
@@ -871,7 +871,7 @@ internal partial class Module1
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe void DDX_CBString(CDataExchange* p0, int p1, y* p2);
+	public static extern unsafe void DDX_CBString(CDataExchange* p0, int p1, CStringT* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
@@ -896,12 +896,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
-	public static extern unsafe int LoadStringResource(y* p0, uint p1);
+	public static extern unsafe int LoadStringResource(CStringT* p0, uint p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe y* ConstructString(y* p0, char* p1);
+	public static extern unsafe CStringT* ConstructString(CStringT* p0, char* p1);
 
 	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1159,14 +1159,14 @@ internal partial class Module1
 
 	internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* t)
 	{
-		SetHandleMessage((c*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetHandleMessage((gcroot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		jz();
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void RegisterDomainUnload(LanguageSupport* t)
 	{
-		SetHandleMessage((c*)t, "The C++ module failed to load during registration for the unload events.\n");
+		SetHandleMessage((gcroot*)t, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
 	}
 
@@ -1254,7 +1254,7 @@ internal partial class Module1
 		try
 		{
 			// This message is kept in the handle so that it can be reported if kn throws.
-			SetHandleMessage((c*)t, "The C++ module failed to load.\n");
+			SetHandleMessage((gcroot*)t, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -1272,7 +1272,7 @@ internal partial class Module1
 			{
 				LanguageSupportCleanup(t, value);
 			}
-			ThrowModuleLoadException(GetHandleMessage((c*)t), value);
+			ThrowModuleLoadException(GetHandleMessage((gcroot*)t), value);
 		}
 		catch
 		{
@@ -1280,19 +1280,19 @@ internal partial class Module1
 			{
 				LanguageSupportCleanup(t, null);
 			}
-			ThrowModuleLoadException(GetHandleMessage((c*)t), null);
+			ThrowModuleLoadException(GetHandleMessage((gcroot*)t), null);
 		}
 	}
 
 	internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* t)
 	{
-		AllocateMessageHandle((c*)t);
+		AllocateMessageHandle((gcroot*)t);
 		return t;
 	}
 
 	internal unsafe static void DestructLanguageSupport(LanguageSupport* t)
 	{
-		FreeMessageHandle((c*)t);
+		FreeMessageHandle((gcroot*)t);
 	}
 
 	/// <summary>
@@ -1300,7 +1300,7 @@ internal partial class Module1
 	/// 32 bits wide. The handle must be released with FreeMessageHandle.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static c* AllocateMessageHandle(c* t)
+	internal unsafe static gcroot* AllocateMessageHandle(gcroot* t)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 		*(int*)t = handle.ToInt32();
@@ -1312,7 +1312,7 @@ internal partial class Module1
 	/// cleared value as a handle.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static void FreeMessageHandle(c* t)
+	internal unsafe static void FreeMessageHandle(gcroot* t)
 	{
 		nint result = new IntPtr(*(int*)t);
 		GCHandle gCHandle = (GCHandle)result;
@@ -1325,7 +1325,7 @@ internal partial class Module1
 	/// AllocateMessageHandle.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static c* SetHandleMessage(c* t, string message)
+	internal unsafe static gcroot* SetHandleMessage(gcroot* t, string message)
 	{
 		nint result = new IntPtr(*(int*)t);
 		GCHandle gCHandle = (GCHandle)result;
@@ -1333,7 +1333,7 @@ internal partial class Module1
 		return t;
 	}
 
-	internal unsafe static string GetHandleMessage(c* t)
+	internal unsafe static string GetHandleMessage(gcroot* t)
 	{
 		nint result = new IntPtr(*(int*)t);
 		GCHandle gCHandle = (GCHandle)result;
@@ -1879,9 +1879,9 @@ internal partial class Module1
 	internal unsafe static void GrainbowDlgDoDataExchange(CGrainbowDlg* t, CDataExchange* pDX)
 	{
 		DDX_Radio(pDX, 1009, (int*)((byte*)t + 120));
-		DDX_CBString(pDX, 1016, (y*)((byte*)t + 124));
-		DDX_CBString(pDX, 1015, (y*)((byte*)t + 128));
-		DDX_CBString(pDX, 1017, (y*)((byte*)t + 132));
+		DDX_CBString(pDX, 1016, (CStringT*)((byte*)t + 124));
+		DDX_CBString(pDX, 1015, (CStringT*)((byte*)t + 128));
+		DDX_CBString(pDX, 1017, (CStringT*)((byte*)t + 132));
 	}
 
 	internal unsafe static AFX_MSGMAP* GetGrainbowDlgMessageMap(CGrainbowDlg* t)

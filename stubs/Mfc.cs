@@ -408,7 +408,7 @@ internal partial class Module1
 		}
 	}
 
-	public static unsafe void DDX_CBString(CDataExchange* p0, int p1, y* p2)
+	public static unsafe void DDX_CBString(CDataExchange* p0, int p1, CStringT* p2)
 	{
 		Control combo = DialogItem(DialogWindowOf(*(CWnd**)((byte*)p0 + 8)), p1);
 		if (combo == null)
@@ -421,7 +421,7 @@ internal partial class Module1
 		}
 		else
 		{
-			combo.Text = new string(GetStringChars((x*)p2));
+			combo.Text = new string(GetStringChars((CSimpleStringT*)p2));
 		}
 	}
 
@@ -554,7 +554,7 @@ internal partial class Module1
 		return (HICON__*)iconTable.Count;
 	}
 
-	private static unsafe void SetString(y* slot, string value)
+	private static unsafe void SetString(CStringT* slot, string value)
 	{
 		if (*(int*)slot != 0)
 		{
@@ -563,32 +563,32 @@ internal partial class Module1
 		*(int*)slot = GCHandle.ToIntPtr(GCHandle.Alloc(value, GCHandleType.Pinned)).ToInt32();
 	}
 
-	public static unsafe y* ConstructString(y* p0)
+	public static unsafe CStringT* ConstructString(CStringT* p0)
 	{
 		*(int*)p0 = 0;
 		SetString(p0, "");
 		return p0;
 	}
 
-	public static unsafe y* ConstructString(y* p0, char* p1)
+	public static unsafe CStringT* ConstructString(CStringT* p0, char* p1)
 	{
 		*(int*)p0 = 0;
 		SetString(p0, new string(p1));
 		return p0;
 	}
 
-	public static unsafe void DestroyString(y* p0)
+	public static unsafe void DestroyString(CStringT* p0)
 	{
 		GCHandle.FromIntPtr((IntPtr)(*(int*)p0)).Free();
 		*(int*)p0 = 0;
 	}
 
-	public static unsafe char* GetStringChars(x* p0)
+	public static unsafe char* GetStringChars(CSimpleStringT* p0)
 	{
 		return (char*)GCHandle.FromIntPtr((IntPtr)(*(int*)p0)).AddrOfPinnedObject();
 	}
 
-	public static unsafe int LoadStringResource(y* p0, uint p1)
+	public static unsafe int LoadStringResource(CStringT* p0, uint p1)
 	{
 		string[] lines = ResourceScript().Split('\n').Select(l => l.Trim()).ToArray();
 		int start = Array.IndexOf(lines, "STRINGTABLE");

@@ -5,7 +5,7 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
-using b;
+using CrtImplementationDetails;
 
 internal partial class Module1
 {
@@ -100,11 +100,11 @@ internal partial class Module1
 	/// <summary>The module set-up run by LanguageSupportInitialize, each step announcing itself first.</summary>
 	internal static unsafe void kn(LanguageSupport* t)
 	{
-		SetHandleMessage((c*)t, "The C++ module failed to load during vtable initialization.\n");
+		SetHandleMessage((gcroot*)t, "The C++ module failed to load during vtable initialization.\n");
 		vtablesState = Progress.State.Started;
 		vtablesState = Progress.State.Finished;
 		InitializeDefaultAppDomain(t);
-		SetHandleMessage((c*)t, "The C++ module failed to load during native initialization.\n");
+		SetHandleMessage((gcroot*)t, "The C++ module failed to load during native initialization.\n");
 		if (__native_startup_state == __enative_startup_state.__uninitialized && IsNativeStartupPermitted())
 		{
 			nativeState = Progress.State.Started;
@@ -114,7 +114,7 @@ internal partial class Module1
 			cs = true;
 			nativeState = Progress.State.Finished;
 		}
-		SetHandleMessage((c*)t, "The C++ module failed to load during appdomain initialization.\n");
+		SetHandleMessage((gcroot*)t, "The C++ module failed to load during appdomain initialization.\n");
 		perAppDomainState = Progress.State.Started;
 		_initatexit_app_domain();
 		foreach (int token in appDomainInitializers)

@@ -99,11 +99,11 @@ namespace ATL
 	/// <summary>A CString slot: 4 bytes holding a pinned GCHandle of a .NET string.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct x { }
+	internal struct CSimpleStringT { }
 
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct y { }
+	internal struct CStringT { }
 }
 
 namespace Gdiplus
@@ -147,7 +147,7 @@ namespace Gdiplus
 	}
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
@@ -156,7 +156,7 @@ namespace b
 	/// <summary>The message-handle slot at offset 0 of LanguageSupport.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct c { }
+	internal struct gcroot { }
 
 	internal class Progress
 	{

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using b;
+using CrtImplementationDetails;
 using Xunit;
 
 /// <summary>The jobs, each through the program's own joining: templates, message map, timer ticks.</summary>
