@@ -176,7 +176,7 @@ internal partial class Module1
 	}
 
 	/// <summary>The main dialog's message map, built once; its base is the dialog's map.</summary>
-	internal static unsafe AFX_MSGMAP* ml()
+	internal static unsafe AFX_MSGMAP* GetGrainbowDlgThisMessageMap()
 	{
 		if (grainbowDlgMessageMap == null)
 		{

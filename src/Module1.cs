@@ -1111,7 +1111,7 @@ internal partial class Module1
 		int result;
 		// Per-process set-up is needed the first time, or when native start-up is still
 		// uninitialized and the flags checked here are unset.
-		if ((jw() && !cm) || (jx() && !co && __native_startup_state == __enative_startup_state.__uninitialized))
+		if ((IsDefaultAppDomain() && !perProcessInitialized) || (IsNativeStartupPermitted() && !nativeStarted && __native_startup_state == __enative_startup_state.__uninitialized))
 		{
 			result = 1;
 		}
@@ -1160,7 +1160,7 @@ internal partial class Module1
 	internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* t)
 	{
 		SetHandleMessage((gcroot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		jz();
+		InitializePerProcess();
 	}
 
 	[DebuggerStepThrough]
@@ -1176,27 +1176,28 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the native exit callback, then clears the start-up flags. When cs is set, it also calls
-	/// _cexit and resets the native state to uninitialized, so a later load starts from scratch.
+	/// Runs the native exit callback, then clears the start-up flags. When nativeCleanupNeeded is set,
+	/// it also calls _cexit and resets the native state to uninitialized, so a later load starts from
+	/// scratch.
 	/// </summary>
 	internal unsafe static int NativeExitCallback(void* cookie)
 	{
 		_exit_callback();
-		cm = false;
-		if (cs)
+		perProcessInitialized = false;
+		if (nativeCleanupNeeded)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			cs = false;
+			nativeCleanupNeeded = false;
 		}
-		co = false;
+		nativeStarted = false;
 		return 0;
 	}
 
 	/// <summary>
 	/// Handler registered for domain unload. The atomic exchange on uninitialized makes the body
-	/// run at most once per domain, even if it is raised more than once. The callback kq runs only
-	/// when the decremented counter cp reaches zero.
+	/// run at most once per domain, even if it is raised more than once. The callback UninitializeModule
+	/// runs only when the decremented counter moduleRefCount reaches zero.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[PrePrepareMethod]
@@ -1204,11 +1205,11 @@ internal partial class Module1
 	{
 		if (perAppDomainInitialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			bool isLast = Interlocked.Decrement(ref cp) == 0;
+			bool isLast = Interlocked.Decrement(ref moduleRefCount) == 0;
 			_app_exit_callback();
 			if (isLast)
 			{
-				kq();
+				UninitializeModule();
 			}
 		}
 	}
@@ -1223,11 +1224,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool isLast = Interlocked.Decrement(ref cp) == 0;
+			bool isLast = Interlocked.Decrement(ref moduleRefCount) == 0;
 			RunAppExitCallback();
 			if (isLast)
 			{
-				kq();
+				UninitializeModule();
 			}
 		}
 		catch (Exception value)
@@ -1241,7 +1242,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The counter cp is raised inside an empty try with the work in its finally block. Under
+	/// The counter moduleRefCount is raised inside an empty try with the work in its finally block. Under
 	/// constrained execution this keeps the increment and the setting of the flag from being split
 	/// by an asynchronous exception. Cleanup then runs only if the count was actually taken.
 	/// </summary>
@@ -1253,7 +1254,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			// This message is kept in the handle so that it can be reported if kn throws.
+			// This message is kept in the handle so that it can be reported if InitializeModule throws.
 			SetHandleMessage((gcroot*)t, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
@@ -1261,10 +1262,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref cp);
+				Interlocked.Increment(ref moduleRefCount);
 				flag = true;
 			}
-			kn(t);
+			InitializeModule(t);
 		}
 		catch (Exception value)
 		{
@@ -1359,7 +1360,7 @@ internal partial class Module1
 	internal static bool IsLockInitialized()
 	{
 		int result;
-		if (ld() == null)
+		if (GetLockObject() == null)
 		{
 			result = 0;
 		}
@@ -1372,7 +1373,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Creates the lock object on the first reference and starts the count from 0. lockHandle is
-	/// cleared before lc stores the new object.
+	/// cleared before CreateLockHandle stores the new object.
 	/// </summary>
 	[DebuggerStepThrough]
 	internal unsafe static void AddLockReference()
@@ -1381,7 +1382,7 @@ internal partial class Module1
 		{
 			object lockObject = new object();
 			lockHandle = null;
-			lc(lockObject);
+			CreateLockHandle(lockObject);
 			lockRefCount = 0;
 		}
 		lockRefCount++;
@@ -1398,7 +1399,7 @@ internal partial class Module1
 		bool result = false;
 		if (IsLockInitialized())
 		{
-			Monitor.Enter(ld());
+			Monitor.Enter(GetLockObject());
 			result = true;
 		}
 		return result;
@@ -1411,7 +1412,7 @@ internal partial class Module1
 		bool result = false;
 		if (IsLockInitialized())
 		{
-			Monitor.Exit(ld());
+			Monitor.Exit(GetLockObject());
 			result = true;
 		}
 		return result;
@@ -1426,8 +1427,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// When the count falls to zero, le releases the lock. Releasing more references than were
-	/// added drives the count below zero, and le is then never called.
+	/// When the count falls to zero, FreeLockHandle releases the lock. Releasing more references than were
+	/// added drives the count below zero, and FreeLockHandle is then never called.
 	/// </summary>
 	[DebuggerStepThrough]
 	internal static void ReleaseLockReference()
@@ -1435,7 +1436,7 @@ internal partial class Module1
 		lockRefCount--;
 		if (lockRefCount == 0)
 		{
-			le();
+			FreeLockHandle();
 		}
 	}
 
@@ -1452,9 +1453,9 @@ internal partial class Module1
 		if (InitializeLock() == flag)
 		{
 			IntPtr memory = Marshal.AllocHGlobal(128);
-			cx = (delegate*<void>*)_encode_pointer(memory.ToPointer());
-			cy = cx;
-			cw = 32u;
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
@@ -1886,7 +1887,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetGrainbowDlgMessageMap(CGrainbowDlg* t)
 	{
-		return ml();
+		return GetGrainbowDlgThisMessageMap();
 	}
 
 	internal unsafe static HICON__* GetGrainbowDlgIcon(CGrainbowDlg* t)

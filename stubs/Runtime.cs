@@ -1,5 +1,5 @@
-// Stand-in for the C++/CLI runtime of a mixed-mode module: the module set-up (kn), the per-process and
-// per-app-domain exit lists, the lock handle, the pointer encoding and the process start
+// Stand-in for the C++/CLI runtime of a mixed-mode module: the module set-up (InitializeModule), the
+// per-process and per-app-domain exit lists, the lock handle, the pointer encoding and the process start
 // (_wWinMainCRTStartup), which runs the current CWinApp's InitInstance.
 using System;
 using System.Linq;
@@ -16,19 +16,19 @@ internal partial class Module1
 
 	internal static __enative_startup_state __native_startup_state;
 
-	internal static bool cm;
+	internal static bool perProcessInitialized;
 
-	internal static bool co;
+	internal static bool nativeStarted;
 
-	internal static bool cs;
+	internal static bool nativeCleanupNeeded;
 
-	internal static int cp;
+	internal static int moduleRefCount;
 
-	internal static uint cw;
+	internal static uint __exit_list_size;
 
-	internal static unsafe void* cx;
+	internal static unsafe void* __onexitbegin_m;
 
-	internal static unsafe void* cy;
+	internal static unsafe void* __onexitend_m;
 
 	// Per-process cookie for _encode_pointer / _decode_pointer.
 	private static readonly nuint pointerCookie = (nuint)new Random().Next(1, int.MaxValue);
@@ -76,29 +76,24 @@ internal partial class Module1
 		return (void*)((nuint)p0 ^ pointerCookie);
 	}
 
-	internal static bool jw()
+	internal static bool IsDefaultAppDomain()
 	{
 		return AppDomain.CurrentDomain.IsDefaultAppDomain();
 	}
 
-	internal static bool jx()
-	{
-		return IsNativeStartupPermitted();
-	}
-
-	internal static void jz()
+	internal static void InitializePerProcess()
 	{
 		if (NeedsPerProcessInitialization())
 		{
 			perProcessState = Progress.State.Started;
 			_initatexit_m();
-			cm = true;
+			perProcessInitialized = true;
 			perProcessState = Progress.State.Finished;
 		}
 	}
 
 	/// <summary>The module set-up run by LanguageSupportInitialize, each step announcing itself first.</summary>
-	internal static unsafe void kn(LanguageSupport* t)
+	internal static unsafe void InitializeModule(LanguageSupport* t)
 	{
 		SetHandleMessage((gcroot*)t, "The C++ module failed to load during vtable initialization.\n");
 		vtablesState = Progress.State.Started;
@@ -110,8 +105,8 @@ internal partial class Module1
 			nativeState = Progress.State.Started;
 			__native_startup_state = __enative_startup_state.__initialized;
 			nativeInitFlag = true;
-			co = true;
-			cs = true;
+			nativeStarted = true;
+			nativeCleanupNeeded = true;
 			nativeState = Progress.State.Finished;
 		}
 		SetHandleMessage((gcroot*)t, "The C++ module failed to load during appdomain initialization.\n");
@@ -126,7 +121,7 @@ internal partial class Module1
 		RegisterDomainUnload(t);
 	}
 
-	internal static void kq()
+	internal static void UninitializeModule()
 	{
 		unsafe
 		{
@@ -141,18 +136,18 @@ internal partial class Module1
 		ResetVtablesState();
 	}
 
-	internal static object ld()
+	internal static object GetLockObject()
 	{
 		ValueType handle = GetLockHandle();
 		return handle == null ? null : ((GCHandle)handle).Target;
 	}
 
-	internal static unsafe void lc(object o)
+	internal static unsafe void CreateLockHandle(object o)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(o)).ToPointer();
 	}
 
-	internal static unsafe void le()
+	internal static unsafe void FreeLockHandle()
 	{
 		GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
 		lockHandle = null;
@@ -184,7 +179,7 @@ internal partial class Module1
 
 	internal static unsafe void _exit_callback()
 	{
-		RunExitList(ref cx, ref cy, ref cw);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m, ref __exit_list_size);
 	}
 
 	/// <summary>Calls a list's entries last first, frees it and drops its lock reference.</summary>
