@@ -23,16 +23,16 @@ internal partial class Module1
 		return handle == null ? null : GCHandle.FromIntPtr((IntPtr)handle).Target as T;
 	}
 
-	public static unsafe Status GdipCreateBitmapFromFile(char* p0, GpBitmap** p1)
+	public static unsafe Status GdipCreateBitmapFromFile(char* filename, GpBitmap** bitmap)
 	{
-		string path = new string(p0);
+		string path = new string(filename);
 		if (!File.Exists(path))
 		{
 			return Status.FileNotFound;
 		}
 		try
 		{
-			*p1 = (GpBitmap*)GdiplusHandle(new Bitmap(path));
+			*bitmap = (GpBitmap*)GdiplusHandle(new Bitmap(path));
 			return Status.Ok;
 		}
 		catch (Exception)
@@ -41,58 +41,58 @@ internal partial class Module1
 		}
 	}
 
-	public static unsafe Status GdipGetImageWidth(GpImage* p0, uint* p1)
+	public static unsafe Status GdipGetImageWidth(GpImage* image, uint* width)
 	{
-		Image image = GdiplusObject<Image>(p0);
-		if (image == null)
+		Image picture = GdiplusObject<Image>(image);
+		if (picture == null)
 		{
 			return Status.InvalidParameter;
 		}
-		*p1 = (uint)image.Width;
+		*width = (uint)picture.Width;
 		return Status.Ok;
 	}
 
-	public static unsafe Status GdipGetImageHeight(GpImage* p0, uint* p1)
+	public static unsafe Status GdipGetImageHeight(GpImage* image, uint* height)
 	{
-		Image image = GdiplusObject<Image>(p0);
-		if (image == null)
+		Image picture = GdiplusObject<Image>(image);
+		if (picture == null)
 		{
 			return Status.InvalidParameter;
 		}
-		*p1 = (uint)image.Height;
+		*height = (uint)picture.Height;
 		return Status.Ok;
 	}
 
 	/// <summary>Locks the rectangle in the asked format; Reserved keeps the .NET lock for the unlock.</summary>
-	public static unsafe Status GdipBitmapLockBits(GpBitmap* p0, Rect* p1, uint p2, int p3, BitmapData* p4)
+	public static unsafe Status GdipBitmapLockBits(GpBitmap* bitmap, Rect* rect, uint flags, int format, BitmapData* lockedBitmapData)
 	{
-		Bitmap bitmap = GdiplusObject<Bitmap>(p0);
-		if (bitmap == null)
+		Bitmap picture = GdiplusObject<Bitmap>(bitmap);
+		if (picture == null)
 		{
 			return Status.InvalidParameter;
 		}
-		Rectangle area = p1 == null ? new Rectangle(0, 0, bitmap.Width, bitmap.Height) : new Rectangle(p1->X, p1->Y, p1->Width, p1->Height);
-		System.Drawing.Imaging.BitmapData locked = bitmap.LockBits(area, (ImageLockMode)p2, (PixelFormat)p3);
-		p4->Width = (uint)locked.Width;
-		p4->Height = (uint)locked.Height;
-		p4->Stride = locked.Stride;
-		p4->PixelFormat = p3;
-		p4->Scan0 = locked.Scan0.ToPointer();
-		p4->Reserved = (nuint)GdiplusHandle(locked);
+		Rectangle area = rect == null ? new Rectangle(0, 0, picture.Width, picture.Height) : new Rectangle(rect->X, rect->Y, rect->Width, rect->Height);
+		System.Drawing.Imaging.BitmapData locked = picture.LockBits(area, (ImageLockMode)flags, (PixelFormat)format);
+		lockedBitmapData->Width = (uint)locked.Width;
+		lockedBitmapData->Height = (uint)locked.Height;
+		lockedBitmapData->Stride = locked.Stride;
+		lockedBitmapData->PixelFormat = format;
+		lockedBitmapData->Scan0 = locked.Scan0.ToPointer();
+		lockedBitmapData->Reserved = (nuint)GdiplusHandle(locked);
 		return Status.Ok;
 	}
 
-	public static unsafe Status GdipBitmapUnlockBits(GpBitmap* p0, BitmapData* p1)
+	public static unsafe Status GdipBitmapUnlockBits(GpBitmap* bitmap, BitmapData* lockedBitmapData)
 	{
-		Bitmap bitmap = GdiplusObject<Bitmap>(p0);
-		if (bitmap == null || p1->Reserved == 0)
+		Bitmap picture = GdiplusObject<Bitmap>(bitmap);
+		if (picture == null || lockedBitmapData->Reserved == 0)
 		{
 			return Status.InvalidParameter;
 		}
-		GCHandle locked = GCHandle.FromIntPtr((IntPtr)(void*)p1->Reserved);
-		bitmap.UnlockBits((System.Drawing.Imaging.BitmapData)locked.Target);
+		GCHandle locked = GCHandle.FromIntPtr((IntPtr)(void*)lockedBitmapData->Reserved);
+		picture.UnlockBits((System.Drawing.Imaging.BitmapData)locked.Target);
 		locked.Free();
-		p1->Reserved = 0;
+		lockedBitmapData->Reserved = 0;
 		return Status.Ok;
 	}
 
@@ -100,47 +100,47 @@ internal partial class Module1
 	/// A bitmap of the caller's pixels. libgdiplus draws a 24 bpp bitmap over outside memory as fully
 	/// transparent, so the rows are copied into a bitmap of its own.
 	/// </summary>
-	public static unsafe Status GdipCreateBitmapFromScan0(int p0, int p1, int p2, int p3, byte* p4, GpBitmap** p5)
+	public static unsafe Status GdipCreateBitmapFromScan0(int width, int height, int stride, int format, byte* scan0, GpBitmap** bitmap)
 	{
-		Bitmap bitmap;
+		Bitmap picture;
 		try
 		{
-			bitmap = new Bitmap(p0, p1, (PixelFormat)p3);
+			picture = new Bitmap(width, height, (PixelFormat)format);
 		}
 		catch (ArgumentException)
 		{
 			return Status.InvalidParameter;
 		}
-		System.Drawing.Imaging.BitmapData locked = bitmap.LockBits(new Rectangle(0, 0, p0, p1), ImageLockMode.WriteOnly, (PixelFormat)p3);
-		for (int riga = 0; riga < p1; riga++)
+		System.Drawing.Imaging.BitmapData locked = picture.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, (PixelFormat)format);
+		for (int riga = 0; riga < height; riga++)
 		{
-			Buffer.MemoryCopy(p4 + riga * p2, (byte*)locked.Scan0 + riga * locked.Stride, locked.Stride, Math.Min(p2, locked.Stride));
+			Buffer.MemoryCopy(scan0 + riga * stride, (byte*)locked.Scan0 + riga * locked.Stride, locked.Stride, Math.Min(stride, locked.Stride));
 		}
-		bitmap.UnlockBits(locked);
-		*p5 = (GpBitmap*)GdiplusHandle(bitmap);
+		picture.UnlockBits(locked);
+		*bitmap = (GpBitmap*)GdiplusHandle(picture);
 		return Status.Ok;
 	}
 
-	public static unsafe Status GdipCreateFromHWND(HWND__* p0, GpGraphics** p1)
+	public static unsafe Status GdipCreateFromHWND(HWND__* hwnd, GpGraphics** graphics)
 	{
-		Control control = WindowControl(p0);
+		Control control = WindowControl(hwnd);
 		if (control == null)
 		{
 			return Status.InvalidParameter;
 		}
-		*p1 = (GpGraphics*)GdiplusHandle(control.CreateGraphics());
+		*graphics = (GpGraphics*)GdiplusHandle(control.CreateGraphics());
 		return Status.Ok;
 	}
 
-	public static unsafe Status GdipDrawImageRectI(GpGraphics* p0, GpImage* p1, int p2, int p3, int p4, int p5)
+	public static unsafe Status GdipDrawImageRectI(GpGraphics* graphics, GpImage* image, int x, int y, int width, int height)
 	{
-		Graphics graphics = GdiplusObject<Graphics>(p0);
-		Image image = GdiplusObject<Image>(p1);
-		if (graphics == null || image == null)
+		Graphics canvas = GdiplusObject<Graphics>(graphics);
+		Image picture = GdiplusObject<Image>(image);
+		if (canvas == null || picture == null)
 		{
 			return Status.InvalidParameter;
 		}
-		graphics.DrawImage(image, p2, p3, p4, p5);
+		canvas.DrawImage(picture, x, y, width, height);
 		return Status.Ok;
 	}
 
@@ -156,29 +156,29 @@ internal partial class Module1
 		return Status.Ok;
 	}
 
-	public static unsafe Status GdipDeleteGraphics(GpGraphics* p0)
+	public static unsafe Status GdipDeleteGraphics(GpGraphics* graphics)
 	{
-		return GdiplusDispose(p0);
+		return GdiplusDispose(graphics);
 	}
 
-	public static unsafe Status GdipDisposeImage(GpImage* p0)
+	public static unsafe Status GdipDisposeImage(GpImage* image)
 	{
-		return GdiplusDispose(p0);
+		return GdiplusDispose(image);
 	}
 
-	public static unsafe void* GdipAlloc(uint p0)
+	public static unsafe void* GdipAlloc(uint size)
 	{
-		return Marshal.AllocHGlobal((IntPtr)p0).ToPointer();
+		return Marshal.AllocHGlobal((IntPtr)size).ToPointer();
 	}
 
-	public static unsafe void GdipFree(void* p0)
+	public static unsafe void GdipFree(void* ptr)
 	{
-		Marshal.FreeHGlobal((IntPtr)p0);
+		Marshal.FreeHGlobal((IntPtr)ptr);
 	}
 
-	public static unsafe int CreateProcessW(char* p0, char* p1, _SECURITY_ATTRIBUTES* p2, _SECURITY_ATTRIBUTES* p3, int p4, uint p5, void* p6, char* p7, _STARTUPINFOW* p8, _PROCESS_INFORMATION* p9)
+	public static unsafe int CreateProcessW(char* lpApplicationName, char* lpCommandLine, _SECURITY_ATTRIBUTES* lpProcessAttributes, _SECURITY_ATTRIBUTES* lpThreadAttributes, int bInheritHandles, uint dwCreationFlags, void* lpEnvironment, char* lpCurrentDirectory, _STARTUPINFOW* lpStartupInfo, _PROCESS_INFORMATION* lpProcessInformation)
 	{
-		string[] words = new string(p1).Trim().Split(new[] { ' ' }, 2);
+		string[] words = new string(lpCommandLine).Trim().Split(new[] { ' ' }, 2);
 		try
 		{
 			Process.Start(new ProcessStartInfo(words[0], words.Length > 1 ? words[1] : "") { UseShellExecute = false })?.Dispose();

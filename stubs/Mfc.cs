@@ -251,32 +251,32 @@ internal partial class Module1
 		return false;
 	}
 
-	public static unsafe CWinApp* ConstructWinApp(CWinApp* p0, char* p1)
+	public static unsafe CWinApp* ConstructWinApp(CWinApp* t, char* lpszAppName)
 	{
-		currentWinApp = p0;
-		return p0;
+		currentWinApp = t;
+		return t;
 	}
 
-	public static unsafe void DestroyWinApp(CWinApp* p0)
+	public static unsafe void DestroyWinApp(CWinApp* t)
 	{
-		if (currentWinApp == p0)
+		if (currentWinApp == t)
 		{
 			currentWinApp = null;
 		}
 	}
 
-	public static unsafe CDialog* ConstructDialog(CDialog* p0, uint p1, CWnd* p2)
+	public static unsafe CDialog* ConstructDialog(CDialog* t, uint nIDTemplate, CWnd* pParentWnd)
 	{
-		*(void**)p0 = null;
-		*(HWND__**)((byte*)p0 + 32) = null;
-		*(uint*)((byte*)p0 + 40) = p1;
-		*(CWnd**)((byte*)p0 + 48) = p2;
-		return p0;
+		*(void**)t = null;
+		*(HWND__**)((byte*)t + 32) = null;
+		*(uint*)((byte*)t + 40) = nIDTemplate;
+		*(CWnd**)((byte*)t + 48) = pParentWnd;
+		return t;
 	}
 
-	public static unsafe void DestroyDialog(CDialog* p0)
+	public static unsafe void DestroyDialog(CDialog* t)
 	{
-		DialogWindow form = DialogWindowOf((CWnd*)p0);
+		DialogWindow form = DialogWindowOf((CWnd*)t);
 		if (form != null)
 		{
 			foreach (IntPtr item in form.ItemWindows.Values)
@@ -286,21 +286,21 @@ internal partial class Module1
 			form.ItemWindows.Clear();
 			form.Dispose();
 		}
-		*(HWND__**)((byte*)p0 + 32) = null;
+		*(HWND__**)((byte*)t + 32) = null;
 	}
 
-	public static unsafe int DialogDoModal(CDialog* p0)
+	public static unsafe int DialogDoModal(CDialog* t)
 	{
-		CWnd* parent = *(CWnd**)((byte*)p0 + 48);
+		CWnd* parent = *(CWnd**)((byte*)t + 48);
 		if (parent != null)
 		{
 			DisableDialogWindow(parent);
 		}
-		DialogWindow form = BuildDialogWindow(p0, *(uint*)((byte*)p0 + 40));
+		DialogWindow form = BuildDialogWindow(t, *(uint*)((byte*)t + 40));
 		int result = -1;
 		if (form != null)
 		{
-			((delegate*<CDialog*, int>)(*(void***)p0)[2])(p0);
+			((delegate*<CDialog*, int>)(*(void***)t)[2])(t);
 			form.ShowDialog();
 			result = form.Result;
 		}
@@ -311,22 +311,22 @@ internal partial class Module1
 		return result;
 	}
 
-	public static unsafe int DialogCreate(CDialog* p0, char* p1, CWnd* p2)
+	public static unsafe int DialogCreate(CDialog* t, char* lpszTemplateName, CWnd* pParentWnd)
 	{
-		*(CWnd**)((byte*)p0 + 48) = p2;
-		DialogWindow form = BuildDialogWindow(p0, (uint)p1);
+		*(CWnd**)((byte*)t + 48) = pParentWnd;
+		DialogWindow form = BuildDialogWindow(t, (uint)lpszTemplateName);
 		if (form == null)
 		{
 			return 0;
 		}
-		((delegate*<CDialog*, int>)(*(void***)p0)[2])(p0);
+		((delegate*<CDialog*, int>)(*(void***)t)[2])(t);
 		form.Show();
 		return 1;
 	}
 
-	public static unsafe int DialogOnInitDialog(CDialog* p0)
+	public static unsafe int DialogOnInitDialog(CDialog* t)
 	{
-		WndUpdateData((CWnd*)p0, 0);
+		WndUpdateData((CWnd*)t, 0);
 		return 1;
 	}
 
@@ -340,15 +340,15 @@ internal partial class Module1
 		}
 	}
 
-	public static unsafe void DialogOnOk(CDialog* p0)
+	public static unsafe void DialogOnOk(CDialog* t)
 	{
-		WndUpdateData((CWnd*)p0, 1);
-		EndDialog(p0, IDOK);
+		WndUpdateData((CWnd*)t, 1);
+		EndDialog(t, IDOK);
 	}
 
-	public static unsafe void DialogOnCancel(CDialog* p0)
+	public static unsafe void DialogOnCancel(CDialog* t)
 	{
-		EndDialog(p0, IDCANCEL);
+		EndDialog(t, IDCANCEL);
 	}
 
 	public static unsafe AFX_MSGMAP* GetDialogMessageMap()
@@ -367,16 +367,16 @@ internal partial class Module1
 		return dialogMessageMap;
 	}
 
-	public static unsafe int WndUpdateData(CWnd* p0, int p1)
+	public static unsafe int WndUpdateData(CWnd* t, int bSaveAndValidate)
 	{
 		CDataExchange dataExchange;
-		*(int*)&dataExchange = p1;
-		*(CWnd**)((byte*)&dataExchange + 8) = p0;
-		((delegate*<CWnd*, CDataExchange*, void>)(*(void***)p0)[1])(p0, &dataExchange);
+		*(int*)&dataExchange = bSaveAndValidate;
+		*(CWnd**)((byte*)&dataExchange + 8) = t;
+		((delegate*<CWnd*, CDataExchange*, void>)(*(void***)t)[1])(t, &dataExchange);
 		return 1;
 	}
 
-	public static unsafe int WndDefault(CWnd* p0)
+	public static unsafe int WndDefault(CWnd* t)
 	{
 		return 0;
 	}
@@ -387,48 +387,48 @@ internal partial class Module1
 	}
 
 	/// <summary>Radio group from id up to the next WS_GROUP control: the checked index, -1 if none.</summary>
-	public static unsafe void DDX_Radio(CDataExchange* p0, int p1, int* p2)
+	public static unsafe void DDX_Radio(CDataExchange* pDX, int nIDC, int* value)
 	{
-		DialogWindow form = DialogWindowOf(*(CWnd**)((byte*)p0 + 8));
-		Control first = DialogItem(form, p1);
+		DialogWindow form = DialogWindowOf(*(CWnd**)((byte*)pDX + 8));
+		Control first = DialogItem(form, nIDC);
 		if (first == null)
 		{
 			return;
 		}
 		int start = form.Items.IndexOf(first);
 		List<RadioButton> group = form.Items.Skip(start).TakeWhile((c, n) => n == 0 || !((string)c.Tag).Contains("WS_GROUP")).OfType<RadioButton>().ToList();
-		if (*(int*)p0 != 0)
+		if (*(int*)pDX != 0)
 		{
-			*p2 = group.FindIndex(r => r.Checked);
+			*value = group.FindIndex(r => r.Checked);
 			return;
 		}
 		for (int n = 0; n < group.Count; n++)
 		{
-			group[n].Checked = n == *p2;
+			group[n].Checked = n == *value;
 		}
 	}
 
-	public static unsafe void DDX_CBString(CDataExchange* p0, int p1, CStringT* p2)
+	public static unsafe void DDX_CBString(CDataExchange* pDX, int nIDC, CStringT* value)
 	{
-		Control combo = DialogItem(DialogWindowOf(*(CWnd**)((byte*)p0 + 8)), p1);
+		Control combo = DialogItem(DialogWindowOf(*(CWnd**)((byte*)pDX + 8)), nIDC);
 		if (combo == null)
 		{
 			return;
 		}
-		if (*(int*)p0 != 0)
+		if (*(int*)pDX != 0)
 		{
-			SetString(p2, combo.Text);
+			SetString(value, combo.Text);
 		}
 		else
 		{
-			combo.Text = new string(GetStringChars((CSimpleStringT*)p2));
+			combo.Text = new string(GetStringChars((CSimpleStringT*)value));
 		}
 	}
 
-	public static unsafe CWnd* GetDlgItem(CWnd* p0, int p1)
+	public static unsafe CWnd* GetDlgItem(CWnd* t, int nID)
 	{
-		DialogWindow form = DialogWindowOf(p0);
-		Control control = DialogItem(form, p1);
+		DialogWindow form = DialogWindowOf(t);
+		Control control = DialogItem(form, nID);
 		if (control == null)
 		{
 			return null;
@@ -446,76 +446,76 @@ internal partial class Module1
 		return (CWnd*)item;
 	}
 
-	public static unsafe int EnableItem(CWnd* p0, int p1)
+	public static unsafe int EnableItem(CWnd* t, int bEnable)
 	{
-		return EnableWindow(*(HWND__**)((byte*)p0 + 32), p1);
+		return EnableWindow(*(HWND__**)((byte*)t + 32), bEnable);
 	}
 
-	public static unsafe int ShowItem(CWnd* p0, int p1)
+	public static unsafe int ShowItem(CWnd* t, int nCmdShow)
 	{
-		Control control = WindowControl(*(HWND__**)((byte*)p0 + 32));
+		Control control = WindowControl(*(HWND__**)((byte*)t + 32));
 		bool wasVisible = control.Visible;
-		control.Visible = p1 != 0;
+		control.Visible = nCmdShow != 0;
 		return wasVisible ? 1 : 0;
 	}
 
-	public static unsafe int EnableWindow(HWND__* p0, int p1)
+	public static unsafe int EnableWindow(HWND__* hWnd, int bEnable)
 	{
-		Control control = WindowControl(p0);
+		Control control = WindowControl(hWnd);
 		bool wasDisabled = !control.Enabled;
-		control.Enabled = p1 != 0;
+		control.Enabled = bEnable != 0;
 		return wasDisabled ? 1 : 0;
 	}
 
 	/// <summary>A Forms timer per window and id; 0 ms acts as 10 ms.</summary>
-	public static unsafe uint SetTimer(HWND__* p0, uint p1, uint p2, void* p3)
+	public static unsafe uint SetTimer(HWND__* hWnd, uint nIDEvent, uint uElapse, void* lpTimerFunc)
 	{
-		DialogWindow form = WindowControl(p0) as DialogWindow;
+		DialogWindow form = WindowControl(hWnd) as DialogWindow;
 		if (form == null)
 		{
 			return 0u;
 		}
-		if (!form.Timers.TryGetValue(p1, out Timer timer))
+		if (!form.Timers.TryGetValue(nIDEvent, out Timer timer))
 		{
 			timer = new Timer();
 			timer.Tick += delegate
 			{
-				WndDispatch((CWnd*)form.Dialog, WM_TIMER, p1, 0);
+				WndDispatch((CWnd*)form.Dialog, WM_TIMER, nIDEvent, 0);
 			};
-			form.Timers[p1] = timer;
+			form.Timers[nIDEvent] = timer;
 		}
-		timer.Interval = p2 == 0 ? 10 : (int)p2;
+		timer.Interval = uElapse == 0 ? 10 : (int)uElapse;
 		timer.Start();
-		return p1;
+		return nIDEvent;
 	}
 
-	public static unsafe int KillTimer(HWND__* p0, uint p1)
+	public static unsafe int KillTimer(HWND__* hWnd, uint uIDEvent)
 	{
-		DialogWindow form = WindowControl(p0) as DialogWindow;
-		if (form == null || !form.Timers.TryGetValue(p1, out Timer timer))
+		DialogWindow form = WindowControl(hWnd) as DialogWindow;
+		if (form == null || !form.Timers.TryGetValue(uIDEvent, out Timer timer))
 		{
 			return 0;
 		}
 		timer.Dispose();
-		form.Timers.Remove(p1);
+		form.Timers.Remove(uIDEvent);
 		return 1;
 	}
 
-	public static unsafe int GetClientRect(HWND__* p0, tagRECT* p1)
+	public static unsafe int GetClientRect(HWND__* hWnd, tagRECT* lpRect)
 	{
-		Control control = WindowControl(p0);
+		Control control = WindowControl(hWnd);
 		if (control == null)
 		{
 			return 0;
 		}
-		*p1 = new tagRECT { right = control.ClientSize.Width, bottom = control.ClientSize.Height };
+		*lpRect = new tagRECT { right = control.ClientSize.Width, bottom = control.ClientSize.Height };
 		return 1;
 	}
 
 	/// <summary>The system menu, shown as the window's context menu; handle = table index + 1.</summary>
-	public static unsafe HMENU__* GetSystemMenu(HWND__* p0, int p1)
+	public static unsafe HMENU__* GetSystemMenu(HWND__* hWnd, int bRevert)
 	{
-		Control control = WindowControl(p0);
+		Control control = WindowControl(hWnd);
 		if (control == null)
 		{
 			return null;
@@ -528,24 +528,24 @@ internal partial class Module1
 		return (HMENU__*)(menuTable.IndexOf(control.ContextMenuStrip) + 1);
 	}
 
-	public static unsafe int AppendMenuW(HMENU__* p0, uint p1, uint p2, char* p3)
+	public static unsafe int AppendMenuW(HMENU__* hMenu, uint uFlags, uint uIDNewItem, char* lpNewItem)
 	{
-		ContextMenuStrip menu = menuTable[(int)(long)p0 - 1];
+		ContextMenuStrip menu = menuTable[(int)(long)hMenu - 1];
 		DialogWindow form = (DialogWindow)menu.Tag;
-		if ((p1 & MF_SEPARATOR) != 0)
+		if ((uFlags & MF_SEPARATOR) != 0)
 		{
 			menu.Items.Add(new ToolStripSeparator());
 			return 1;
 		}
-		menu.Items.Add(new string(p3), null, delegate
+		menu.Items.Add(new string(lpNewItem), null, delegate
 		{
-			WndDispatch((CWnd*)form.Dialog, WM_SYSCOMMAND, p2, 0);
+			WndDispatch((CWnd*)form.Dialog, WM_SYSCOMMAND, uIDNewItem, 0);
 		});
 		return 1;
 	}
 
 	/// <summary>A blank 32x32 placeholder icon; handle = table index + 1.</summary>
-	public static unsafe HICON__* LoadIconW(HINSTANCE__* p0, char* p1)
+	public static unsafe HICON__* LoadIconW(HINSTANCE__* hInstance, char* lpIconName)
 	{
 		using (Bitmap blank = new Bitmap(32, 32))
 		{
@@ -563,41 +563,41 @@ internal partial class Module1
 		*(int*)slot = GCHandle.ToIntPtr(GCHandle.Alloc(value, GCHandleType.Pinned)).ToInt32();
 	}
 
-	public static unsafe CStringT* ConstructString(CStringT* p0)
+	public static unsafe CStringT* ConstructString(CStringT* t)
 	{
-		*(int*)p0 = 0;
-		SetString(p0, "");
-		return p0;
+		*(int*)t = 0;
+		SetString(t, "");
+		return t;
 	}
 
-	public static unsafe CStringT* ConstructString(CStringT* p0, char* p1)
+	public static unsafe CStringT* ConstructString(CStringT* t, char* pszSrc)
 	{
-		*(int*)p0 = 0;
-		SetString(p0, new string(p1));
-		return p0;
+		*(int*)t = 0;
+		SetString(t, new string(pszSrc));
+		return t;
 	}
 
-	public static unsafe void DestroyString(CStringT* p0)
+	public static unsafe void DestroyString(CStringT* t)
 	{
-		GCHandle.FromIntPtr((IntPtr)(*(int*)p0)).Free();
-		*(int*)p0 = 0;
+		GCHandle.FromIntPtr((IntPtr)(*(int*)t)).Free();
+		*(int*)t = 0;
 	}
 
-	public static unsafe char* GetStringChars(CSimpleStringT* p0)
+	public static unsafe char* GetStringChars(CSimpleStringT* t)
 	{
-		return (char*)GCHandle.FromIntPtr((IntPtr)(*(int*)p0)).AddrOfPinnedObject();
+		return (char*)GCHandle.FromIntPtr((IntPtr)(*(int*)t)).AddrOfPinnedObject();
 	}
 
-	public static unsafe int LoadStringResource(CStringT* p0, uint p1)
+	public static unsafe int LoadStringResource(CStringT* t, uint nID)
 	{
 		string[] lines = ResourceScript().Split('\n').Select(l => l.Trim()).ToArray();
 		int start = Array.IndexOf(lines, "STRINGTABLE");
 		for (int i = start + 1; start >= 0 && lines[i] != "END"; i++)
 		{
 			List<string> tokens = ResourceTokens(lines[i]);
-			if (tokens.Count == 2 && tokens[0] == p1.ToString())
+			if (tokens.Count == 2 && tokens[0] == nID.ToString())
 			{
-				SetString(p0, ResourceText(tokens[1]));
+				SetString(t, ResourceText(tokens[1]));
 				return 1;
 			}
 		}

@@ -43,21 +43,21 @@ internal partial class Module1
 		return 0u;
 	}
 
-	public static void ThrowModuleLoadException(string p0, Exception p1)
+	public static void ThrowModuleLoadException(string message, Exception innerException)
 	{
-		throw new Exception(p0, p1);
+		throw new Exception(message, innerException);
 	}
 
-	public static void ThrowNestedModuleLoadException(Exception p0, Exception p1)
+	public static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new AggregateException(new[] { p0, p1 }.Where(e => e != null));
+		throw new AggregateException(new[] { innerException, nestedException }.Where(e => e != null));
 	}
 
-	public static void RegisterModuleUninitializer(EventHandler p0)
+	public static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		AppDomain.CurrentDomain.DomainUnload += p0;
+		AppDomain.CurrentDomain.DomainUnload += handler;
 		// Mono raises only ProcessExit for the default domain; DomainUnload guards against a second run.
-		AppDomain.CurrentDomain.ProcessExit += p0;
+		AppDomain.CurrentDomain.ProcessExit += handler;
 	}
 
 	public static void _cexit()
@@ -66,14 +66,14 @@ internal partial class Module1
 		Console.Error.Flush();
 	}
 
-	public static unsafe void* _encode_pointer(void* p0)
+	public static unsafe void* _encode_pointer(void* pointer)
 	{
-		return (void*)((nuint)p0 ^ pointerCookie);
+		return (void*)((nuint)pointer ^ pointerCookie);
 	}
 
-	public static unsafe void* _decode_pointer(void* p0)
+	public static unsafe void* _decode_pointer(void* pointer)
 	{
-		return (void*)((nuint)p0 ^ pointerCookie);
+		return (void*)((nuint)pointer ^ pointerCookie);
 	}
 
 	internal static bool IsDefaultAppDomain()
