@@ -1050,49 +1050,22 @@ internal partial class Module1
 #endif
 
 	/// <summary>
-	/// Returns false only when a loader-lock reason has been recorded and it is neither 0 nor 1.
-	/// Every other combination allows native start-up to go ahead.
+	/// Returns false only when a loader-lock reason has been recorded, it is 0 or 1, and no vcclrit
+	/// reason has been recorded. Every other combination allows native start-up to go ahead.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeStartupPermitted()
 	{
-		int num;
 		// uint.MaxValue means no reason was recorded, and then start-up is always permitted.
 		if (__native_dllmain_reason == uint.MaxValue)
 		{
-			num = 0;
+			return true;
 		}
-		else
-		{
-			num = 1;
-		}
-		if ((byte)num == 0)
+		if (__native_vcclrit_reason != uint.MaxValue)
 		{
 			return true;
 		}
-		int num2;
-		if (__native_vcclrit_reason == uint.MaxValue)
-		{
-			num2 = 0;
-		}
-		else
-		{
-			num2 = 1;
-		}
-		if ((byte)num2 != 0)
-		{
-			return true;
-		}
-		int num3;
-		if (__native_dllmain_reason != 1u && __native_dllmain_reason != 0u)
-		{
-			num3 = 1;
-		}
-		else
-		{
-			num3 = 0;
-		}
-		return (byte)num3 != 0;
+		return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
 	}
 
 	/// <summary>
@@ -1108,18 +1081,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsPerProcessInitialization()
 	{
-		int result;
 		// Per-process set-up is needed the first time, or when native start-up is still
 		// uninitialized and the flags checked here are unset.
-		if ((IsDefaultAppDomain() && !perProcessInitialized) || (IsNativeStartupPermitted() && !nativeStarted && __native_startup_state == __enative_startup_state.__uninitialized))
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return (byte)result != 0;
+		return (IsDefaultAppDomain() && !perProcessInitialized) || (IsNativeStartupPermitted() && !nativeStarted && __native_startup_state == __enative_startup_state.__uninitialized);
 	}
 
 	internal static void ResetPerAppDomainInitialized()
@@ -1359,16 +1323,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockInitialized()
 	{
-		int result;
-		if (GetLockObject() == null)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return GetLockObject() != null;
 	}
 
 	/// <summary>
@@ -1448,12 +1403,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (InitializeLock() == flag)
+		if (InitializeLock())
 		{
 			IntPtr memory = Marshal.AllocHGlobal(128);
-			__onexitbegin_m = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+			__onexitbegin_m = _encode_pointer(memory.ToPointer());
 			__onexitend_m = __onexitbegin_m;
 			__exit_list_size = 32u;
 			result = 1;
@@ -1468,11 +1422,10 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (InitializeLock() == flag)
+		if (InitializeLock())
 		{
 			IntPtr memory = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(memory.ToPointer());
+			__onexitbegin_app_domain = _encode_pointer(memory.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
