@@ -147,7 +147,7 @@ internal partial class Module1
 			CStringT strAboutMenu;
 			ConstructString(&strAboutMenu);
 			LoadStringResource(&strAboutMenu, 101u);
-			AppendMenuW(pSysMenu, 0x800u, 0u, null);
+			AppendMenuW(pSysMenu, MF_SEPARATOR, 0u, null);
 			AppendMenuW(pSysMenu, 0u, 0x10u, GetStringChars((CSimpleStringT*)&strAboutMenu));
 			DestroyString(&strAboutMenu);
 		}
@@ -181,11 +181,11 @@ internal partial class Module1
 		if (grainbowDlgMessageMap == null)
 		{
 			AFX_MSGMAP_ENTRY* entries = (AFX_MSGMAP_ENTRY*)Marshal.AllocHGlobal(6 * sizeof(AFX_MSGMAP_ENTRY));
-			entries[0] = MessageEntry(0x112u, 0u, (void*)(delegate*<CGrainbowDlg*, uint, int, void>)&GrainbowDlgOnSysCommand);
+			entries[0] = MessageEntry(WM_SYSCOMMAND, 0u, (void*)(delegate*<CGrainbowDlg*, uint, int, void>)&GrainbowDlgOnSysCommand);
 			entries[1] = MessageEntry(0x37u, 0u, (void*)(delegate*<CGrainbowDlg*, HICON__*>)&GetGrainbowDlgIcon);
-			entries[2] = MessageEntry(0x113u, 0u, (void*)(delegate*<CGrainbowDlg*, uint, void>)&GrainbowDlgOnTimer);
-			entries[3] = MessageEntry(0x111u, 1002u, (void*)(delegate*<CGrainbowDlg*, void>)&GrainbowDlgOnStart);
-			entries[4] = MessageEntry(0x111u, 1001u, (void*)(delegate*<CGrainbowDlg*, void>)&GrainbowDlgOnStop);
+			entries[2] = MessageEntry(WM_TIMER, 0u, (void*)(delegate*<CGrainbowDlg*, uint, void>)&GrainbowDlgOnTimer);
+			entries[3] = MessageEntry(WM_COMMAND, 1002u, (void*)(delegate*<CGrainbowDlg*, void>)&GrainbowDlgOnStart);
+			entries[4] = MessageEntry(WM_COMMAND, 1001u, (void*)(delegate*<CGrainbowDlg*, void>)&GrainbowDlgOnStop);
 			entries[5] = default(AFX_MSGMAP_ENTRY);
 			AFX_MSGMAP* map = (AFX_MSGMAP*)Marshal.AllocHGlobal(sizeof(AFX_MSGMAP));
 			map->pfnGetBaseMap = (void*)(delegate*<AFX_MSGMAP*>)&GetDialogMessageMap;

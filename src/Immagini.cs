@@ -157,7 +157,7 @@ internal partial class Module1
 	/// <summary>Whether the circle plus one pixel right and below lies inside the image.</summary>
 	internal static bool Area_Utilizzabile(uint righe, uint colonne, double riga_del_centro, double colonna_del_centro, double raggio)
 	{
-		return riga_del_centro - raggio >= 0.0 && riga_del_centro + raggio + 1.0 <= (double)righe - 1.0 && colonna_del_centro - raggio >= 0.0 && colonna_del_centro + raggio + 1.0 <= (double)colonne - 1.0;
+		return riga_del_centro - raggio >= 0.0 && riga_del_centro + raggio + 1.0 <= righe - 1.0 && colonna_del_centro - raggio >= 0.0 && colonna_del_centro + raggio + 1.0 <= colonne - 1.0;
 	}
 
 	internal unsafe static double Media_Segnatura(double* segnatura, uint lunghezza)
@@ -167,7 +167,7 @@ internal partial class Module1
 		{
 			somma += segnatura[i];
 		}
-		return lunghezza == 0 ? 0.0 : somma / (double)lunghezza;
+		return lunghezza == 0 ? 0.0 : somma / lunghezza;
 	}
 
 	/// <summary>Filters the current image and takes the signature of its area (centre, radius); empty
