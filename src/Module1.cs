@@ -1683,7 +1683,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Tests whether the database signature matches some circular shift of the current-image
-	/// signature. Each shift number num2 is an offset into the current signature. A shift is
+	/// signature. Each shift, spostamento, is an offset into the current signature. A shift is
 	/// accepted only if every sample differs by no more than precisione_cromatica_della_ricerca.
 	/// Among the accepted shifts, the one with the smallest sum of absolute differences wins.
 	/// Returns 1 and writes the angle of that shift in degrees, or returns 0 and leaves the angle
@@ -1691,14 +1691,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int Esistenza_Rotazione_Segnatura_Congruente(double* segnatura_current_image, double* segnatura_database_image, uint dimensione_delle_segnature, double* puntatore_angolo_congruente)
 	{
-		uint num = 0u;
+		uint spostamento_migliore = 0u;
 		// Angle step per sample. With 200 samples it is 2π/200, about 0.0314 rad or 1.8 degrees.
-		double num3 = 6.283185307 / (double)dimensione_delle_segnature;
+		double passo_angolare = 6.283185307 / dimensione_delle_segnature;
 		// Starting best sum, larger than any sum that can pass the tolerance test, so the first
 		// shift that passes always replaces it.
-		double num4 = 4.294967295E+09;
+		double somma_migliore = 4.294967295E+09;
 		uint result = 0u;
-		uint num2 = 0u;
+		uint spostamento = 0u;
 		// An empty signature has no shift to test and reports no match.
 		if (0u >= dimensione_delle_segnature)
 		{
@@ -1706,46 +1706,46 @@ internal partial class Module1
 		}
 		// The tolerance is truncated to a whole number before the comparison, so fractional
 		// tolerances behave like their integer part.
-		double num5 = (uint)precisione_cromatica_della_ricerca;
+		double tolleranza = (uint)precisione_cromatica_della_ricerca;
 		while (true)
 		{
-			double num6 = 0.0;
-			uint num7 = 0u;
+			double somma = 0.0;
+			uint indice = 0u;
 			while (true)
 			{
 				// The modulo wraps the index around the ring. With 200 samples, shift 150 and
 				// index 60, the current sample read is (60 + 150) % 200 = 10.
-				double num8 = Math.Abs(segnatura_database_image[num7] - segnatura_current_image[(num7 + num2) % dimensione_delle_segnature]);
+				double differenza = Math.Abs(segnatura_database_image[indice] - segnatura_current_image[(indice + spostamento) % dimensione_delle_segnature]);
 				// One sample outside the tolerance rejects the whole shift at once, so the
 				// remaining samples are never summed.
-				if (num8 > num5)
+				if (differenza > tolleranza)
 				{
 					break;
 				}
-				num6 = num8 + num6;
-				num7++;
+				somma = differenza + somma;
+				indice++;
 				// Only a shift whose samples all passed reaches this point. The strict less-than
 				// keeps the lowest shift when two sums are equal.
-				if (num7 >= dimensione_delle_segnature)
+				if (indice >= dimensione_delle_segnature)
 				{
 					result = 1u;
-					if (num6 < num4)
+					if (somma < somma_migliore)
 					{
-						num4 = num6;
-						num = num2;
+						somma_migliore = somma;
+						spostamento_migliore = spostamento;
 					}
 					break;
 				}
 			}
-			num2++;
-			if (num2 >= dimensione_delle_segnature)
+			spostamento++;
+			if (spostamento >= dimensione_delle_segnature)
 			{
 				break;
 			}
 		}
 		if (result != 0)
 		{
-			*puntatore_angolo_congruente = (double)num * num3 * 180.0 / 3.1415926535;
+			*puntatore_angolo_congruente = spostamento_migliore * passo_angolare * 180.0 / 3.1415926535;
 			return 1;
 		}
 		return 0;
@@ -1761,55 +1761,55 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void Rototraslazione_Matrice_Grayscale_8bpp(byte* matrice_grayscale_da_rototraslare, byte* matrice_grayscale_rototraslata, uint righe_delle_matrici, uint colonne_delle_matrici, double traslazione_in_righe, double traslazione_in_colonne, double riga_del_centro_di_rotazione, double colonna_del_centro_di_rotazione, double angolo_di_rotazione)
 	{
-		uint num = righe_delle_matrici - 1;
+		uint ultima_riga = righe_delle_matrici - 1;
 		// The rotation uses the negated angle because it maps destination pixels back to their
 		// source positions.
-		double num2 = 0.0 - angolo_di_rotazione;
-		double num3 = Math.Cos(num2);
-		double num4 = Math.Sin(num2);
+		double angolo_inverso = -angolo_di_rotazione;
+		double coseno = Math.Cos(angolo_inverso);
+		double seno = Math.Sin(angolo_inverso);
 		byte* ptr = matrice_grayscale_rototraslata;
-		uint num5 = 0u;
+		uint riga = 0u;
 		do
 		{
-			uint num8 = 0u;
-			uint num9 = colonne_delle_matrici - 1;
-			double num6 = (double)num5 - riga_del_centro_di_rotazione;
-			double num10 = num3 * num6;
-			double num11 = num4 * num6;
+			uint colonna = 0u;
+			uint ultima_colonna = colonne_delle_matrici - 1;
+			double distanza_in_righe = riga - riga_del_centro_di_rotazione;
+			double coseno_per_distanza_in_righe = coseno * distanza_in_righe;
+			double seno_per_distanza_in_righe = seno * distanza_in_righe;
 			do
 			{
-				double num12 = (double)num8 - colonna_del_centro_di_rotazione;
-				double num13 = num10 - num4 * num12 + riga_del_centro_di_rotazione - traslazione_in_righe;
-				double num14 = num3 * num12 + num11 + colonna_del_centro_di_rotazione - traslazione_in_colonne;
-				if (num13 < 0.0 || num13 > (double)(righe_delle_matrici - 1) || num14 < 0.0 || num14 > (double)(colonne_delle_matrici - 1))
+				double distanza_in_colonne = colonna - colonna_del_centro_di_rotazione;
+				double riga_sorgente = coseno_per_distanza_in_righe - seno * distanza_in_colonne + riga_del_centro_di_rotazione - traslazione_in_righe;
+				double colonna_sorgente = coseno * distanza_in_colonne + seno_per_distanza_in_righe + colonna_del_centro_di_rotazione - traslazione_in_colonne;
+				if (riga_sorgente < 0.0 || riga_sorgente > righe_delle_matrici - 1 || colonna_sorgente < 0.0 || colonna_sorgente > colonne_delle_matrici - 1)
 				{
-					ptr[num8] = 0;
+					ptr[colonna] = 0;
 				}
 				else
 				{
 					// A position exactly on the last row or column blends from the block that ends
 					// there, with all its weight on that edge, so no +1 neighbour lies past it.
-					uint num17 = Math.Min((uint)Math.Floor(num13), righe_delle_matrici - 2);
-					uint num18 = Math.Min((uint)Math.Floor(num14), colonne_delle_matrici - 2);
-					uint num19 = num17 + 1;
-					uint num20 = num18 + 1;
-					double num7 = num14 - (double)num18;
-					double num21 = num13 - (double)num17;
-					int num22 = (int)(num19 * colonne_delle_matrici);
-					double num23 = (double)num20 - num14;
-					double num24 = (double)num19 - num13;
-					int num25 = (int)(num17 * colonne_delle_matrici);
+					uint riga_in_alto = Math.Min((uint)Math.Floor(riga_sorgente), righe_delle_matrici - 2);
+					uint colonna_a_sinistra = Math.Min((uint)Math.Floor(colonna_sorgente), colonne_delle_matrici - 2);
+					uint riga_in_basso = riga_in_alto + 1;
+					uint colonna_a_destra = colonna_a_sinistra + 1;
+					double peso_destra = colonna_sorgente - colonna_a_sinistra;
+					double peso_basso = riga_sorgente - riga_in_alto;
+					int inizio_riga_in_basso = (int)(riga_in_basso * colonne_delle_matrici);
+					double peso_sinistra = colonna_a_destra - colonna_sorgente;
+					double peso_alto = riga_in_basso - riga_sorgente;
+					int inizio_riga_in_alto = (int)(riga_in_alto * colonne_delle_matrici);
 					// Adding 0.5 and taking the floor rounds the value. The mask keeps the result
 					// within one byte.
-					ptr[num8] = (byte)((uint)Math.Floor((uint)matrice_grayscale_da_rototraslare[num25 + (int)num18] * (num24 * num23) + (uint)matrice_grayscale_da_rototraslare[num22 + (int)num20] * (num21 * num7) + (uint)matrice_grayscale_da_rototraslare[num25 + (int)num20] * (num24 * num7) + (uint)matrice_grayscale_da_rototraslare[num22 + (int)num18] * (num23 * num21) + 0.5) & 0xFFu);
+					ptr[colonna] = (byte)((uint)Math.Floor(matrice_grayscale_da_rototraslare[inizio_riga_in_alto + (int)colonna_a_sinistra] * (peso_alto * peso_sinistra) + matrice_grayscale_da_rototraslare[inizio_riga_in_basso + (int)colonna_a_destra] * (peso_basso * peso_destra) + matrice_grayscale_da_rototraslare[inizio_riga_in_alto + (int)colonna_a_destra] * (peso_alto * peso_destra) + matrice_grayscale_da_rototraslare[inizio_riga_in_basso + (int)colonna_a_sinistra] * (peso_sinistra * peso_basso) + 0.5) & 0xFFu);
 				}
-				num8++;
+				colonna++;
 			}
-			while (num8 <= num9);
-			num5++;
+			while (colonna <= ultima_colonna);
+			riga++;
 			ptr += colonne_delle_matrici;
 		}
-		while (num5 <= num);
+		while (riga <= ultima_riga);
 	}
 
 	internal unsafe static void FreeGdiplusMemory(void* in_pVoid)
