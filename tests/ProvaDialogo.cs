@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using CrtImplementationDetails;
 using Xunit;
 
-/// <summary>The jobs, each through the program's own joining: templates, message map, timer ticks.</summary>
+/// <summary>The dialog program in use, through its own joining: templates, message map, timer ticks.</summary>
 public unsafe class ProvaDialogo
 {
 	private static readonly int[] Parametri = { 1017, 1016, 1015, 1009, 1010, 1011, 1012, 1005, 1006, 1004, 1003, 1007, 1008 };

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Xunit;
 
-/// <summary>The rules the jobs rest on: image functions, the area, start-up permission, lock, exit list.</summary>
+/// <summary>The rules under the search and the start-up: image functions, the area, start-up permission, lock, exit list.</summary>
 public unsafe class ProvaRegole
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using System.Drawing;
 using Xunit;
 
-/// <summary>The search job: database images one a tick, a rotated copy of the area found and aligned.</summary>
+/// <summary>The search: database images one a tick, a rotated copy of the area found and aligned.</summary>
 public unsafe class ProvaRicerca
 {
 	private static CGrainbowDlg* AvviaRicerca()
